@@ -134,6 +134,6 @@ public class CardUI: MonoBehaviour
     }
     public void GameOver ()
     {
-        
+        Debug.Log ("GameOver");
     }
 }
