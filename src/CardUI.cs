@@ -90,6 +90,7 @@ public class CardUI: MonoBehaviour
                     {
                         cards[i].M_gameobjct.SetActive (false);
                         cards[i].M_Transfrom.SetParent (null);
+                        Destroy (cards[i].M_gameobjct);
                         // Stepping i back after RemoveAt keeps the next card from being skipped.
                         cards.RemoveAt (i);
                         i--;
@@ -118,6 +119,7 @@ public class CardUI: MonoBehaviour
                 GameCenter.instance.spawnmap.AddCard (cards[cards.Count - 1].M_gameobjct.name, cards[cards.Count - 1].M_Transfrom.position, m_transfrom.position + new Vector3 (-0.6f * i, 1f + MoveOutLine * 0.1f, -0.3f - MoveOutLine * 0.1f));
                 cards[cards.Count - 1].M_gameobjct.SetActive (false);
                 cards[cards.Count - 1].M_Transfrom.SetParent (null);
+                Destroy (cards[cards.Count - 1].M_gameobjct);
                 cards.RemoveAt (cards.Count - 1);
             }
         }

@@ -74,6 +74,7 @@ public class 卡片 : MonoBehaviour
                 // Order matters: the tray card is shown before CheckOk, which counts only active
                 // cards.
                 gameObject.SetActive(false);
+                Destroy(gameObject);
                 GameCenter.instance.spawnmap.RemoveCard(this);
                 mincard.M_gameobjct.SetActive(true);
                 GameCenter.instance.Card_UI.CheckOk();

@@ -12,6 +12,7 @@ public class Object
     internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     public virtual string name { get; set; }
     public static explicit operator bool (Object o) => o is not null;
+    public static void Destroy (GameObject g) => GameObject.Scene.Remove (g);
     // 指向原物体的字段改指向副本
     public static T Instantiate<T> (T original, Transform parent) where T : Object
     {
@@ -27,7 +28,6 @@ public class Object
                     if (f.GetValue (c) is Object o && copies.TryGetValue (o, out Object n))
                         f.SetValue (c, n);
         to.transform.position = parent.position;
-        to.transform.SetParent (parent);
         return (T)copies[original];
     }
 }
@@ -53,11 +53,7 @@ public class Component : Object
 }
 public class Behaviour : Component { public bool enabled = true; }
 public class MonoBehaviour : Behaviour { }
-public class Transform : Component
-{
-    public Vector3 position, localScale = Vector3.one;
-    public void SetParent (Transform p) { }
-}
+public class Transform : Component { public Vector3 position, localScale = Vector3.one; public void SetParent (Transform p) { } }
 public class RectTransform : Transform { }
 public class Sprite : Object { }
 public class SpriteRenderer : Component { public Sprite sprite; public Color color = Color.white; }
@@ -93,29 +89,21 @@ public static class Debug
 }
 public static class Mathf { public static float Abs (float f) => Math.Abs (f); }
 public static class Random { public static int Range (int min, int max) => System.Random.Shared.Next (min, max); }
-public struct Color
+public record struct Color (float r, float g, float b) { public static readonly Color white = new (1, 1, 1), gray = new (.5f, .5f, .5f); }
+public record struct Vector2 (float x, float y)
 {
-    public float r, g, b;
-    public static readonly Color white = new Color { r = 1, g = 1, b = 1 }, gray = new Color { r = .5f, g = .5f, b = .5f };
-}
-public struct Vector2
-{
-    public float x, y;
-    public Vector2 (float x, float y) { this.x = x; this.y = y; }
-    public static Vector2 right => new Vector2 (1, 0);
-    public static Vector2 operator + (Vector2 a, Vector2 b) => new Vector2 (a.x + b.x, a.y + b.y);
-    public static Vector2 operator * (Vector2 a, float k) => new Vector2 (a.x * k, a.y * k);
+    public static Vector2 right => new (1, 0);
+    public static Vector2 operator + (Vector2 a, Vector2 b) => new (a.x + b.x, a.y + b.y);
+    public static Vector2 operator * (Vector2 a, float k) => new (a.x * k, a.y * k);
     public static Vector2 operator * (float k, Vector2 a) => a * k;
-    public static implicit operator Vector3 (Vector2 v) => new Vector3 (v.x, v.y, 0);
+    public static implicit operator Vector3 (Vector2 v) => new (v.x, v.y, 0);
 }
-public struct Vector3
+public record struct Vector3 (float x, float y, float z)
 {
-    public float x, y, z;
-    public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-    public static Vector3 one => new Vector3 (1, 1, 1);
-    public static Vector3 forward => new Vector3 (0, 0, 1);
-    public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
-    public static Vector3 operator * (Vector3 a, float k) => new Vector3 (a.x * k, a.y * k, a.z * k);
+    public static Vector3 one => new (1, 1, 1);
+    public static Vector3 forward => new (0, 0, 1);
+    public static Vector3 operator + (Vector3 a, Vector3 b) => new (a.x + b.x, a.y + b.y, a.z + b.z);
+    public static Vector3 operator * (Vector3 a, float k) => new (a.x * k, a.y * k, a.z * k);
     public override string ToString () => $"({F (x)}, {F (y)}, {F (z)})";
     static string F (float v) => (MathF.Round (v, 2) + 0f).ToString (CultureInfo.InvariantCulture);
 }

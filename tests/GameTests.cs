@@ -40,6 +40,7 @@ public class GameTests
     {
         Program.Load (kinds);
         Assert.EndsWith ("tray: pear plum", TapRow ("apple", "pear", "apple", "plum", "apple"));
+        Assert.DoesNotContain (GameObject.Scene, g => !g.activeSelf);
     }
 
     [Fact]
@@ -63,6 +64,7 @@ public class GameTests
         ui.UI_MoveOut (3);
         ui.UI_MoveOut (3);
         DOTween.CompleteAll ();
+        Assert.DoesNotContain (GameObject.Scene, g => !g.activeSelf);
         Assert.EndsWith ("lemon (-1.68, -2.03, -0.4) grey\nplum (-2.28, -2.03, -0.4)\npear (-2.88, -2.03, -0.4)\napple (-1.68, -1.93, -0.5)\ntray: ", Program.Show ());
     }
 
