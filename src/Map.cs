@@ -25,7 +25,7 @@ public class 卡片 : MonoBehaviour
         {
             Vector3 mousepos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
             // Grows only if the ray from the cursor hits layer 3, which Show sets and Hide clears.
-            if ((bool)MyTools.CreateOffsetRaycast3D (new Vector3 (mousepos.x, mousepos.y, -5),Vector3.forward,200, 1 << 3,true).collider)
+            if (MyTools.CreateOffsetRaycast3D (new Vector3 (mousepos.x, mousepos.y, -5),Vector3.forward,200, 1 << 3,true).collider)
             {
                 m_transform.DOScale (0.45f, 0.385f);
             }
@@ -56,7 +56,7 @@ public class 卡片 : MonoBehaviour
             RaycastHit hit = MyTools.CreateOffsetRaycast3D (new Vector3 (mousepos.x, mousepos.y, -5f), Vector3.forward, 200, 1 << 3, true);
             // The card is sent only if the ray's first layer-3 hit is this card, so a card under
             // another cannot be taken.
-            if ((bool)hit.collider && hit.collider.gameObject == m_gameobject)
+            if (hit.collider && hit.collider.gameObject == m_gameobject)
             {
                 // use stays false when the tray is full, so the card can be tapped again.
                 use = GotoUI ();

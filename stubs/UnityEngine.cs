@@ -11,7 +11,7 @@ public class Object
 {
     internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     public virtual string name { get; set; }
-    public static explicit operator bool (Object o) => o is not null;
+    public static implicit operator bool (Object o) => o is not null;
     public static void Destroy (GameObject g) => GameObject.Scene.Remove (g);
     // 指向原物体的字段改指向副本
     public static T Instantiate<T> (T original, Transform parent) where T : Object
